@@ -1,0 +1,17 @@
+using Newtonsoft.Json;
+
+namespace QuasaRio.UnionPayment.Merchant.Response
+{
+    /// <summary>
+    /// 对公账户验证响应
+    /// </summary>
+    public class CompanyAccountVerifyResponse : BaseResponse
+    {
+        /// <summary>
+        /// 请求流水号
+        /// </summary>
+        [JsonProperty("request_seq")]
+        public string RequestSeq { get; set; }
+
+    }
+}
