@@ -115,7 +115,7 @@ public interface IUnionFinance
     /// <summary>
     /// 自动查询备付金转账
     /// </summary>
-    public Task<(AutoTransferSubsidyResult? sResult, TransferSubsidyQueryResult? sQueryResult)>
+    public Task<(AutoTransferSubsidyResult? resultRet, TransferSubsidyQueryResult? queryRet)>
         AutoQueryTransferSubsidy(AutoTransferSubsidy autoTransferSubsidy);
 
     #endregion

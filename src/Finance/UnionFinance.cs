@@ -375,7 +375,7 @@ namespace QuasaRio.UnionPayment.Finance
             // 拼接需要签名字符串
             var parmsData = CoverDictionaryToString(keyValuePairs);
             //  生成签名
-            var signature = Sha256WithRSA.Sign(parmsData, this.options.BusinessPrivateKeyFile, this.options.BusinessPrivateKeyPwd, true, "UTF-8");
+            var signature = this.Sign(parmsData, this.options.BusinessPrivateKeyFile, this.options.BusinessPrivateKeyPwd);
             Newtonsoft.Json.Linq.JObject jsonObject2 = Newtonsoft.Json.Linq.JObject.Parse(json);
             // 添加签名
             jsonObject2["signature"] = signature;
@@ -438,10 +438,10 @@ namespace QuasaRio.UnionPayment.Finance
         public bool VerifySign(string contentForSign, string signedData, string pubKeyFile, string code)
         {
             X509Certificate2 cert = new X509Certificate2(pubKeyFile);
-            RSACryptoServiceProvider rsa = (RSACryptoServiceProvider)cert.PublicKey.Key;
+            using RSA rsa = cert.GetRSAPublicKey()!;
             using (SHA256CryptoServiceProvider sha256 = new SHA256CryptoServiceProvider())
             {
-                var res = rsa.VerifyData(Encoding.GetEncoding(code).GetBytes(contentForSign), CryptoConfig.MapNameToOID("SHA256"), HexToBytes(signedData));
+                var res = rsa.VerifyData(Encoding.GetEncoding(code).GetBytes(contentForSign), HexToBytes(signedData), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
                 return res;
             }
         }

@@ -36,12 +36,12 @@ namespace QuasaRio.UnionPayment.Models
         /// 机构商户号
         /// </summary>
         [JsonProperty("mid")]
-        public string Mid { get; set; } = null!;
+        public new string Mid { get; set; } = null!;
         /// <summary>
         /// 银联系统内终端标识
         /// </summary>
         [JsonProperty("tid")]
-        public string Tid { get; set; } = null!;
+        public new string Tid { get; set; } = null!;
         /// <summary>
         /// 机构产品方商户号
         /// </summary>
@@ -56,7 +56,7 @@ namespace QuasaRio.UnionPayment.Models
         /// 请求消息流水号
         /// </summary>
         [JsonProperty("msgId")]
-        public string MsgId { get; set; } = null!;
+        public new string MsgId { get; set; } = null!;
         /// <summary>
         /// 请求方保留域
         /// </summary>
@@ -266,6 +266,28 @@ namespace QuasaRio.UnionPayment.Models
         /// </summary>
         [JsonProperty("subOrderAmount")]
         public decimal? SubOrderAmount { get; set; }
+    }
+    /// <summary>
+    /// 分账对象
+    /// </summary>
+    public class SubOrder
+    {
+        /// <summary>
+        /// 分账子商户号
+        /// </summary>
+        [JsonProperty("mid")]
+        public string Mid { get; set; } = null!;
+        /// <summary>
+        /// 分账金额，单位为分
+        /// </summary>
+        [JsonProperty("totalAmount")]
+        public int TotalAmount { get; set; }
+    }
+    /// <summary>
+    /// 渠道侧返回通知地址参数
+    /// </summary>
+    public class RetCommParams
+    {
     }
 
 }

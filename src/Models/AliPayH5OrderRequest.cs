@@ -216,4 +216,52 @@ namespace QuasaRio.UnionPayment.Models
         [JsonProperty("instMid")]
         public string InstMid { get; set; } = "H5DEFAULT";
     }
+    /// <summary>
+    /// 商品信息
+    /// </summary>
+    public class AliH5Goods
+    {
+        /// <summary>
+        /// 商品Id
+        /// </summary>
+        [JsonProperty("goodsId")]
+        public string GoodsId { get; set; } = null!;
+        /// <summary>
+        /// 商品名称
+        /// </summary>
+        [JsonProperty("goodsName")]
+        public string GoodsName { get; set; } = null!;
+        /// <summary>
+        /// 商品数量
+        /// </summary>
+        [JsonProperty("quantity")]
+        public string Quantity { get; set; } = null!;
+        /// <summary>
+        /// 商品单价，单位为分
+        /// </summary>
+        [JsonProperty("price")]
+        public string Price { get; set; } = null!;
+    }
+    /// <summary>
+    /// 分账明细
+    /// </summary>
+    public class AliH5SubOrder
+    {
+        /// <summary>
+        /// 分账子商户号
+        /// </summary>
+        [JsonProperty("mid")]
+        public string Mid { get; set; } = null!;
+        /// <summary>
+        /// 分账金额，单位为分
+        /// </summary>
+        [JsonProperty("totalAmount")]
+        public int TotalAmount { get; set; }
+    }
+    /// <summary>
+    /// 渠道侧返回通知地址参数
+    /// </summary>
+    public class AliH5RetCommParams
+    {
+    }
 }

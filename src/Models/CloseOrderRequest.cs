@@ -1,0 +1,26 @@
+using Newtonsoft.Json;
+
+namespace QuasaRio.UnionPayment.Models
+{
+    /// <summary>
+    /// 关闭订单请求参数
+    /// </summary>
+    public class CloseOrderRequest : BaseRequest
+    {
+        /// <summary>
+        /// 接口路径
+        /// </summary>
+        [JsonIgnore]
+        public override string Path => "/v1/netpay/close";
+        /// <summary>
+        /// 商户订单号
+        /// </summary>
+        [JsonProperty("merOrderId")]
+        public string MerOrderId { get; set; } = null!;
+        /// <summary>
+        /// 机构产品方商户号
+        /// </summary>
+        [JsonProperty("instMid")]
+        public string InstMid { get; set; } = null!;
+    }
+}

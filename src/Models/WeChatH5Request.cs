@@ -1,0 +1,41 @@
+using Newtonsoft.Json;
+
+namespace QuasaRio.UnionPayment.Models
+{
+    /// <summary>
+    /// 微信H5下单请求参数
+    /// </summary>
+    public class WeChatH5Request : BaseRequest
+    {
+        /// <summary>
+        /// 接口路径
+        /// </summary>
+        [JsonIgnore]
+        public override string Path => "/v1/netpay/wxpay/h5-pay";
+        /// <summary>
+        /// 商户订单号
+        /// </summary>
+        [JsonProperty("merOrderId")]
+        public string MerOrderId { get; set; } = null!;
+        /// <summary>
+        /// 订单金额，单位为分
+        /// </summary>
+        [JsonProperty("totalAmount")]
+        public int TotalAmount { get; set; }
+        /// <summary>
+        /// 机构产品方商户号
+        /// </summary>
+        [JsonProperty("instMid")]
+        public string InstMid { get; set; } = "H5DEFAULT";
+        /// <summary>
+        /// 接收交易结果的异步通知回调地址
+        /// </summary>
+        [JsonProperty("notifyUrl")]
+        public string NotifyUrl { get; set; } = null!;
+        /// <summary>
+        /// 交易成功支付完成后浏览器页面跳转url
+        /// </summary>
+        [JsonProperty("returnUrl")]
+        public string? ReturnUrl { get; set; }
+    }
+}

@@ -1,0 +1,31 @@
+using Newtonsoft.Json;
+
+namespace QuasaRio.UnionPayment.Models
+{
+    /// <summary>
+    /// 担保交易撤销返回参数
+    /// </summary>
+    public class WebPaySecureCancelResult : BaseResult
+    {
+        /// <summary>
+        /// 错误代码
+        /// </summary>
+        [JsonProperty("errCode")]
+        public string? ErrCode { get; set; }
+        /// <summary>
+        /// 错误原因
+        /// </summary>
+        [JsonProperty("errMsg")]
+        public string? ErrMsg { get; set; }
+        /// <summary>
+        /// 商户订单号
+        /// </summary>
+        [JsonProperty("merOrderId")]
+        public string? MerOrderId { get; set; }
+        /// <summary>
+        /// 订单状态
+        /// </summary>
+        [JsonProperty("status")]
+        public string? Status { get; set; }
+    }
+}
