@@ -11,7 +11,7 @@ namespace UnionPlatformStub;
 
 public class FinanceApi(StubSettings settings, JObject data)
 {
-    const string Ok = "99999999", BadSignature = "11111111", NoMerchant = "FAN00001", TooLittle = "FAN00002", BadAmount = "FAN00003", NotFound = "FAN00012";
+    const string Ok = "99999999", BadSignature = "11111111", NoMerchant = "FAN00001", TooLittle = "FAN00002", BadAmount = "FAN00003", Unsupported = "FAN00004", NotFound = "FAN00012";
 
     readonly JArray merchants = (JArray)data["merchants"]!.DeepClone();
     readonly Dictionary<(string, string), JObject> splits = new(), transfers = new();
@@ -200,7 +200,7 @@ public class FinanceApi(StubSettings settings, JObject data)
                 else Fail(reply, TooLittle, "备付金余额不足");
                 break;
             default:
-                Fail(reply, BadAmount, "不支持的交易码");
+                Fail(reply, Unsupported, "不支持的交易码");
                 break;
         }
     }
