@@ -76,6 +76,7 @@ public class FinanceApi(StubSettings settings, JObject data)
             return;
         }
         var balances = (JObject)merchant["balances"]!;
+        var balance = Balance(balances, Field("acctType"));
         var trade = merchant["trades"]!.FirstOrDefault(t => (string?)t["merOrderNo"] == Field(transCode == "202007" ? "queryValue" : "merOrderNo"));
         if (amount < 0)
         {
@@ -136,12 +137,12 @@ public class FinanceApi(StubSettings settings, JObject data)
                 Succeed(reply, new JObject { ["merNoOutput"] = Field("merNo"), ["reqDateOutput"] = Field("reqDate"), ["reqJournalNoOutput"] = Field("reqJournalNo"), ["status"] = "1", ["orderSet"] = new JArray(order).ToString(Formatting.None) });
                 break;
             case "202009":
-                if (amount > Balance(balances, Field("acctType")))
+                if (amount > balance)
                 {
                     Fail(reply, TooLittle, "账户余额不足");
                     break;
                 }
-                balances[Field("acctType")] = Balance(balances, Field("acctType")) - amount;
+                balances[Field("acctType")] = balance - amount;
                 var payout = new JObject { ["merNo"] = Field("merNo"), ["transDate"] = Field("srcReqDate"), ["orderType"] = "0", ["reqJournalNo"] = Field("srcReqId"), ["orderStatus"] = "1", ["orderAmt"] = amount, ["fee"] = 0 };
                 foreach (var name in new[] { "acctName", "acctNo", "bankNo", "bankName", "payerName", "payerAcctNo", "resume", "ps", "reserve1", "reserve2" })
                     payout[name] = req[name];
@@ -159,7 +160,7 @@ public class FinanceApi(StubSettings settings, JObject data)
                 }
                 break;
             case "202011":
-                Succeed(reply, new JObject { ["merNo"] = Field("merNo"), ["acctType"] = Field("acctType"), ["balAmt"] = Balance(balances, Field("acctType")) });
+                Succeed(reply, new JObject { ["merNo"] = Field("merNo"), ["acctType"] = Field("acctType"), ["balAmt"] = balance });
                 break;
             case "202012":
                 const int pageSize = 10;
@@ -174,8 +175,8 @@ public class FinanceApi(StubSettings settings, JObject data)
                 });
                 break;
             case "202013":
-                var check = new JObject { ["merNo"] = Field("merNo"), ["acctType"] = Field("acctType"), ["balAmt"] = Balance(balances, Field("acctType")) };
-                if (amount > Balance(balances, Field("acctType"))) Fail(reply, TooLittle, "账户余额不足", check);
+                var check = new JObject { ["merNo"] = Field("merNo"), ["acctType"] = Field("acctType"), ["balAmt"] = balance };
+                if (amount > balance) Fail(reply, TooLittle, "账户余额不足", check);
                 else Succeed(reply, check);
                 break;
             case "202014":

@@ -27,9 +27,9 @@ public class OpenApi(StubSettings settings)
         app.MapPost("/v1/netpay/{**action}", async (string action, HttpContext ctx) =>
         {
             var body = await new StreamReader(ctx.Request.Body).ReadToEndAsync();
-            var auth = Regex.Matches(ctx.Request.Headers.Authorization.ToString(), "(\\w+)=\"([^\"]*)\"")
-                .ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
-            if (!ctx.Request.Headers.Authorization.ToString().StartsWith("OPEN-BODY-SIG ")
+            var header = ctx.Request.Headers.Authorization.ToString();
+            var auth = Regex.Matches(header, "(\\w+)=\"([^\"]*)\"").ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
+            if (!header.StartsWith("OPEN-BODY-SIG ")
                 || !SignatureValid(auth.GetValueOrDefault("AppId"), auth.GetValueOrDefault("Timestamp"), auth.GetValueOrDefault("Nonce"), body, auth.GetValueOrDefault("Signature")))
                 return StubApp.Json(Error("UNAUTHORIZED", "签名验证失败"), 401);
             lock (orders) return StubApp.Json(Handle(action, JObject.Parse(body)));
