@@ -215,7 +215,8 @@ namespace QuasaRio.UnionPayment.Finance
                         Remark = autoTransferSubsidy.Remark,
                         SrcMerOrderNo = autoTransferSubsidy.SrcOrderNo,
                         SrcPayAmt = autoTransferSubsidy.Amount.ToString(),
-                        SrcReqId = autoTransferSubsidy.OrderNo
+                        SrcReqId = autoTransferSubsidy.OrderNo,
+                        SrcReqDate = autoTransferSubsidy.ReqDate.Date.ToString("yyyyMMdd")
                     });
 
                     if (actionRet.IsSuccess)

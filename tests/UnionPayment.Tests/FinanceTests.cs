@@ -96,6 +96,7 @@ public class FinanceTests(Platform platform) : IClassFixture<Platform>
     public async Task AutoTransferSubsidy_IsMadeOnceThenReadsDone()
     {
         var auto = Auto(Mer1, Mer2, 100, TransferSubsidyType.退款);
+        auto.ReqDate = DateTime.Today.AddDays(-1);
         var before = await Balance(Mer2, "0");
         var first = await finance.AutoTransferSubsidy(auto);
         var again = await finance.AutoTransferSubsidy(auto);
