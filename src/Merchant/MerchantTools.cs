@@ -219,9 +219,8 @@ namespace QuasaRio.UnionPayment.Merchant
             var json_data = Encrypt(data);
             var accesser_id = options.AccesserId;
 
-            // The full plaintext request is logged before encryption, so the log holds everything
-            // that is encrypted on the wire.
-            logger.LogInformation($"银联线下商户注册 上送参数[{p.AccesserId}][{p.RequestSeq}]：[{data}]");
+            // The request is logged as it goes on the wire, encrypted.
+            logger.LogInformation($"银联线下商户注册 上送参数[{p.AccesserId}][{p.RequestSeq}]：[{json_data}]");
 
             using (var httpClient = httpClientFactory.CreateClient())
             {

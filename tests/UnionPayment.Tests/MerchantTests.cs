@@ -37,7 +37,8 @@ public class MerchantTests(Platform platform) : IClassFixture<Platform>
         var pic = await tools.UploadPic(new PicUploadRequest { PicBase64 = "data:image/png;base64," + Convert.ToBase64String([1, 2, 3]) });
         var request = Application();
         request.PicList = Pics(pic.FilePath!);
-        var registered = await tools.RegisterMerchant(request);
+        var logs = new Logs();
+        var registered = await platform.Get<IMerchantTools>(logs: logs).RegisterMerchant(request);
         var before = await tools.QueryMerchant(new ApplyQryRequest { UmsRegId = registered.UmsRegId! });
         var signed = await Open(tools.RegisterMerchantConfirm(new AgreementSignRequest { UmsRegId = registered.UmsRegId! }));
         var after = await tools.QueryMerchant(new ApplyQryRequest { UmsRegId = registered.UmsRegId! });
@@ -48,6 +49,8 @@ public class MerchantTests(Platform platform) : IClassFixture<Platform>
         Assert.Equal("0000", (string?)signed["res_code"]);
         Assert.Equal("01", after.ApplyStatus);
         Assert.Equal((string?)signed["mer_no"], after.MerNo);
+        Assert.Contains(logs.Lines, line => line.Contains("上送参数"));
+        Assert.DoesNotContain(logs.Lines, line => line.Contains(request.LegalIdcardNo));
     }
 
     [Fact]

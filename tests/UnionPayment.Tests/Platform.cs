@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
 using QuasaRio.UnionPayment;
 using UnionPlatformStub;
 
@@ -25,7 +26,7 @@ public sealed class Platform : IAsyncLifetime
 
     public async Task DisposeAsync() => await app.DisposeAsync();
 
-    public T Get<T>(Action<UnionOptions>? change = null) where T : notnull => new ServiceCollection().AddUnionPayment(o =>
+    public T Get<T>(Action<UnionOptions>? change = null, Logs? logs = null) where T : notnull => new ServiceCollection().AddSingleton<ILoggerProvider>(logs ?? new Logs()).AddUnionPayment(o =>
     {
         o.BaseUrl = new Uri(Url + "/");
         o.AppID = StubDefaults.AppId;
@@ -39,4 +40,17 @@ public sealed class Platform : IAsyncLifetime
         o.BusinessPublicKeyFile = Path.Combine(Certs, "platform.cer");
         change?.Invoke(o);
     }).BuildServiceProvider().GetRequiredService<T>();
+}
+
+/// <summary>
+/// Keeps every message the library logs.
+/// </summary>
+public sealed class Logs : ILoggerProvider, ILogger
+{
+    public List<string> Lines { get; } = [];
+    public ILogger CreateLogger(string categoryName) => this;
+    public IDisposable? BeginScope<TState>(TState state) where TState : notnull => null;
+    public bool IsEnabled(LogLevel logLevel) => true;
+    public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception? exception, Func<TState, Exception?, string> formatter) => Lines.Add(formatter(state, exception));
+    public void Dispose() { }
 }
