@@ -395,6 +395,13 @@ namespace QuasaRio.UnionPayment.Finance
                 var ret = await httpClient.PostAsync(url, content);
                 var result = await ret.Content.ReadAsStringAsync();
                 this.logger.LogInformation($"银联线下商户资金 返回结果[{p.SrcReqId}]:{result}");
+                // 验证返回签名
+                Newtonsoft.Json.Linq.JObject resultObject = Newtonsoft.Json.Linq.JObject.Parse(result);
+                var resultParams = resultObject.Properties().Where(x => x.Name != "signature").ToDictionary(x => x.Name, x => x.Value is Newtonsoft.Json.Linq.JValue value ? value.ToString(System.Globalization.CultureInfo.InvariantCulture) : x.Value.ToString(Newtonsoft.Json.Formatting.None));
+                if (!this.VerifySign(this.GetParamsString(resultParams), $"{resultObject["signature"]}", this.options.BusinessPublicKeyFile, "UTF-8"))
+                {
+                    throw new CryptographicException($"银联线下商户资金 返回结果验签失败[{p.SrcReqId}]");
+                }
                 var returnObj = Newtonsoft.Json.JsonConvert.DeserializeObject<TReturn>(result);
                 return returnObj;
             }
@@ -415,7 +422,7 @@ namespace QuasaRio.UnionPayment.Finance
         /// <param name="keyPwd">私钥证书密码</param>
         public string Sign(string data, string privateKeyPath, string keyPwd)
         {
-            X509Certificate2 crt = new X509Certificate2(privateKeyPath, keyPwd, X509KeyStorageFlags.Exportable | X509KeyStorageFlags.MachineKeySet);
+            using X509Certificate2 crt = new X509Certificate2(privateKeyPath, keyPwd, X509KeyStorageFlags.Exportable | X509KeyStorageFlags.MachineKeySet);
             using (RSA rsa = crt.GetRSAPrivateKey())
             {
                 using (RSA newRsa = RSA.Create())
@@ -438,7 +445,7 @@ namespace QuasaRio.UnionPayment.Finance
         /// <param name="code">编码</param>
         public bool VerifySign(string contentForSign, string signedData, string pubKeyFile, string code)
         {
-            X509Certificate2 cert = new X509Certificate2(pubKeyFile);
+            using X509Certificate2 cert = new X509Certificate2(pubKeyFile);
             using RSA rsa = cert.GetRSAPublicKey()!;
             using (SHA256CryptoServiceProvider sha256 = new SHA256CryptoServiceProvider())
             {

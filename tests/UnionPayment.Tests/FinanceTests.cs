@@ -135,5 +135,7 @@ public class FinanceTests(Platform platform) : IClassFixture<Platform>
         Assert.True(union.VerifySign(union.GetParamsString(fields), reply.Signature, publicKey, "UTF-8"));
         fields["canPayAmt"] += "0";
         Assert.False(union.VerifySign(union.GetParamsString(fields), reply.Signature, publicKey, "UTF-8"));
+        var wrongKey = platform.Get<IUnionFinance>(o => o.BusinessPublicKeyFile = Path.Combine(platform.Certs, "merchant.cer"));
+        await Assert.ThrowsAsync<System.Security.Cryptography.CryptographicException>(() => wrongKey.TradeMerchantQuery(new TradeMerchantQuery { MerNo = Mer1 }));
     }
 }

@@ -10,6 +10,16 @@ namespace QuasaRio.UnionPayment.Finance.Request;
 public class BaseRequest
 {
     /// <summary>
+    /// 请求方日期和时间取自同一时刻
+    /// </summary>
+    public BaseRequest()
+    {
+        var now = DateTime.Now;
+        this.SrcReqDate = now.ToString("yyyyMMdd");
+        this.SrcReqTime = now.ToString("HHmmss");
+    }
+
+    /// <summary>
     /// 交易码
     /// </summary>
     [JsonProperty("transCode")]
@@ -25,13 +35,13 @@ public class BaseRequest
     /// 请求方日期
     /// </summary>
     [JsonProperty("srcReqDate")]
-    public string SrcReqDate { get; set; } = DateTime.Now.ToString("yyyyMMdd");
+    public string SrcReqDate { get; set; }
 
     /// <summary>
     /// 请求方时间
     /// </summary>
     [JsonProperty("srcReqTime")]
-    public string SrcReqTime { get; set; } = DateTime.Now.ToString("HHmmss");
+    public string SrcReqTime { get; set; }
 
     /// <summary>
     /// 请求方流水号
