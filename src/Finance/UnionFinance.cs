@@ -42,7 +42,7 @@ namespace QuasaRio.UnionPayment.Finance
         {
             this.httpClientFactory = httpClientFactory;
             this.logger = logger;
-            this.options = options.Value as UnionOptions;
+            this.options = options.Value;
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace QuasaRio.UnionPayment.Finance
         /// <summary>
         /// 转化笔担数据
         /// </summary>
-        private static string CoverDictionaryToString(Dictionary<string, string> data)
+        private static string ConvertDictionaryToString(Dictionary<string, string> data)
         {
             SortedDictionary<string, string> sortedParams = new SortedDictionary<string, string>(StringComparer.Ordinal);
             foreach (KeyValuePair<string, string> param in data)
@@ -374,17 +374,17 @@ namespace QuasaRio.UnionPayment.Finance
             // 转多个map对象
             var keyValuePairs = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, string>>(jsonObject.ToString());
             // 拼接需要签名字符串
-            var parmsData = CoverDictionaryToString(keyValuePairs);
+            var parmsData = ConvertDictionaryToString(keyValuePairs);
             //  生成签名
             var signature = this.Sign(parmsData, this.options.BusinessPrivateKeyFile, this.options.BusinessPrivateKeyPwd);
-            Newtonsoft.Json.Linq.JObject jsonObject2 = Newtonsoft.Json.Linq.JObject.Parse(json);
+            Newtonsoft.Json.Linq.JObject signedObject = Newtonsoft.Json.Linq.JObject.Parse(json);
             // 添加签名
-            jsonObject2["signature"] = signature;
-            var content = new StringContent(jsonObject2.ToString(), Encoding.UTF8, "application/json");
+            signedObject["signature"] = signature;
+            var content = new StringContent(signedObject.ToString(), Encoding.UTF8, "application/json");
             var transCode = $"{p.TransCode}";
             var url = string.Format(this.options.BusinessUrl.ToString(), transCode);
 
-            this.logger.LogInformation($"银联线下商户资金 上送参数[{p.SrcReqId}]:[{jsonObject2.ToString()}]");
+            this.logger.LogInformation($"银联线下商户资金 上送参数[{p.SrcReqId}]:[{signedObject.ToString()}]");
 
             using var httpClient = this.httpClientFactory.CreateClient();
             httpClient.Timeout = TimeSpan.FromSeconds(15);
