@@ -34,14 +34,14 @@ public class TransferSubsidyQueryResult : BaseResponse
     /// Never returns null: an empty or missing OrderSet, or a literal JSON null, gives an empty
     /// list. Malformed JSON still throws.
     /// </summary>
-    public List<OrderInfo2> OrderList
+    public List<TransferSubsidyOrderInfo> OrderList
     {
         get
         {
-            var jsonColl = new List<OrderInfo2>();
+            var jsonColl = new List<TransferSubsidyOrderInfo>();
             if (!string.IsNullOrEmpty(OrderSet))
             {
-                return JsonConvert.DeserializeObject<List<OrderInfo2>>(OrderSet) ?? new List<OrderInfo2>();
+                return JsonConvert.DeserializeObject<List<TransferSubsidyOrderInfo>>(OrderSet) ?? new List<TransferSubsidyOrderInfo>();
             }
 
             return jsonColl;
@@ -59,7 +59,7 @@ public class TransferSubsidyQueryResult : BaseResponse
 /// <summary>
 /// Entry of TransferSubsidyQueryResult.OrderList. Every field, amounts included, is a string.
 /// </summary>
-public class OrderInfo2
+public class TransferSubsidyOrderInfo
 {
     [JsonProperty("orderNo")]
     public string OrderNo { get; set; }
